@@ -284,6 +284,8 @@ namespace braleLor
 					minimum = 100.0;
 					maximum = 0.0;
 				}
+				// show the thumb at the new value
+				ShowThumbPos();
 			}
 
 			// set tooltip colors
