@@ -119,7 +119,7 @@ namespace braleLor
 								new Point[] {
 												new Point(0, CenterThumbY - 2),
 												new Point(ClientRectangle.Width - 1, 0),
-												new Point(ClientRectangle.Width - 1, ClientRectangle.Height - 2),
+												new Point(ClientRectangle.Width - 1, ClientRectangle.Height - 1),
 												new Point(0, CenterThumbY + 1)
 											}
 							);
