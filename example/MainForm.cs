@@ -23,9 +23,7 @@ namespace braleLor.Example
 			TRACK_Horz.Maximum = 200;
 			TRACK_Horz.Value = 150;
 
-			// an unset range: the track picks 100..0 on Load
-			TRACK_Vert.Minimum = 0;
-			TRACK_Vert.Maximum = 0;
+			// TRACK_Vert's range is left unset: the track picks 100..0 on Load
 		}
 
 		#region WNDPROC

@@ -12,7 +12,7 @@ namespace braleLor
 		private const bool Vert = false;
 		private const bool Horz = true;
 		private double minimum;
-		private double maximum = 100;
+		private double maximum;
 		private double value = 50;
 		private bool ThumbMoving = false;
 

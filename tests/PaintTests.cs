@@ -61,12 +61,12 @@ namespace braleLor.Tests
 				int CenterX = F.Track.Controls[0].Left + F.Track.Controls[0].Width / 2;
 				Assert.Equal(82, Bmp.GetPixel(CenterX - 1, Bmp.Height / 2).R);
 				Assert.Equal(157, Bmp.GetPixel(CenterX, Bmp.Height / 2).R);
-				Assert.False(Shaded(Bmp, 1, 1));
 
-				// reversed: the wedge is full width at the top edge
-				F.Track.Minimum = 100;
-				F.Track.Maximum = 0;
-				Assert.True(Shaded(((PaintTrack)F.Track).Erase(), 1, 1));
+				// reversed, as an unset range loads: the wedge is full width at the top edge
+				Assert.True(Shaded(Bmp, 1, 1));
+				F.Track.Minimum = 0;
+				F.Track.Maximum = 100;
+				Assert.False(Shaded(((PaintTrack)F.Track).Erase(), 1, 1));
 			}
 		}
 	}

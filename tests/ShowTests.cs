@@ -33,6 +33,13 @@ namespace braleLor.Tests
 				Assert.Equal(50, Track.Value);
 				Assert.Equal((int)((50 - 100) / F.StepDiff), Track.Controls[0].Top);
 			}
+
+			// placed with no range at all
+			using (HostForm F = new HostForm(new TRACK_Back(), 12, 120))
+			{
+				Assert.Equal(100, F.Track.Minimum);
+				Assert.Equal(0, F.Track.Maximum);
+			}
 		}
 
 		[Fact]
