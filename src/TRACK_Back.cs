@@ -147,10 +147,9 @@ namespace braleLor
 
 		private void SendNotification()
 		{
-			IntPtr WND = Api.GetForegroundWindow();
 			// The handle goes in both wParam and lParam so the foreground window can tell which
 			// track changed.
-			Api.SendMessage(WND, (int)API_MESSAGES.TRACK_VALUE_CHANGED, (uint)(int)this.Handle, (int)this.Handle);
+			Api.SendMessage(Api.GetForegroundWindow(), (int)API_MESSAGES.TRACK_VALUE_CHANGED, (uint)this.Handle, (int)this.Handle);
 		}
 		private void SetThumbLocation()
 		{
